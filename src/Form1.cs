@@ -202,13 +202,13 @@ namespace RaidBattle
                         }
 
                         string ext = "";
-                        if (System.IO.File.Exists("image\\boss0" + Conversions.ToString(i) + ".png")) { ext = ".png"; }
-                        else if (System.IO.File.Exists("image\\boss0" + Conversions.ToString(i) + ".jpg")) { ext = ".jpg"; }
-                        else if (System.IO.File.Exists("image\\boss0" + Conversions.ToString(i) + ".jpeg")) { ext = ".jpeg"; }
-                        else if (System.IO.File.Exists("image\\boss0" + Conversions.ToString(i) + ".gif")) { ext = ".gif"; }
-                        else if (System.IO.File.Exists("image\\boss0" + Conversions.ToString(i) + ".bmp")) { ext = ".bmp"; }
+                        if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".png")) { ext = ".png"; }
+                        else if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".jpg")) { ext = ".jpg"; }
+                        else if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".jpeg")) { ext = ".jpeg"; }
+                        else if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".gif")) { ext = ".gif"; }
+                        else if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".bmp")) { ext = ".bmp"; }
                         else throw new ApplicationException(bossFile + Conversions.ToString(i) + "の画像ファイルが見つかりません。");
-                        bossPath[i] = "image\\boss0" + Conversions.ToString(i) + ext;
+                        bossPath[i] = "image/boss0" + Conversions.ToString(i) + ext;
                     }
                     for (i = 1; i <= 9; i++)
                     {
@@ -217,13 +217,13 @@ namespace RaidBattle
                         else
                         {
                             string ext = "";
-                            if (System.IO.File.Exists("image\\card0" + Conversions.ToString(i) + ".png")) { ext = ".png"; }
-                            else if (System.IO.File.Exists("image\\card0" + Conversions.ToString(i) + ".jpg")) { ext = ".jpg"; }
-                            else if (System.IO.File.Exists("image\\card0" + Conversions.ToString(i) + ".jpeg")) { ext = ".jpeg"; }
-                            else if (System.IO.File.Exists("image\\card0" + Conversions.ToString(i) + ".gif")) { ext = ".gif"; }
-                            else if (System.IO.File.Exists("image\\card0" + Conversions.ToString(i) + ".bmp")) { ext = ".bmp"; }
+                            if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".png")) { ext = ".png"; }
+                            else if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".jpg")) { ext = ".jpg"; }
+                            else if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".jpeg")) { ext = ".jpeg"; }
+                            else if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".gif")) { ext = ".gif"; }
+                            else if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".bmp")) { ext = ".bmp"; }
                             else throw new ApplicationException(cardFile + Conversions.ToString(i) + "の画像ファイルが見つかりません。");
-                            cardPath[i] = "image\\card0" + Conversions.ToString(i) + ext;
+                            cardPath[i] = "image/card0" + Conversions.ToString(i) + ext;
                         }
                     }
                 }
