@@ -149,9 +149,9 @@ namespace RaidBattle
                         i = 1;
                         do
                         {
-                            // The checked add rejects a sum above uint.MaxValue. A sum above
-                            // int.MaxValue still fails later, in the cast to int in LifeDamage.
-                            cardRateSum = checked(cardRateSum + cardRate[i]);
+                            // The checked cast to int rejects a sum above int.MaxValue, which
+                            // LifeDamage passes to Random.Next as an int.
+                            cardRateSum = checked((uint)(int)(cardRateSum + cardRate[i]));
                             i = i + 1;
                         } while (i <= 9);
                         if ((cardRateSum == 0)) throw new ApplicationException("cardRateが全て0です。");
@@ -160,19 +160,18 @@ namespace RaidBattle
                 catch (FileNotFoundException)
                 {
                     MessageBox.Show("config.txtファイルが見つかりません。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    // Exit only posts the close. Load still goes on to the next steps, so later
-                    // code can run with settings that are not finished.
-                    Application.Exit();
+                    // The process ends here, so Load runs none of its next steps.
+                    Environment.Exit(1);
                 }
                 catch (ApplicationException exp)
                 {
                     MessageBox.Show(exp.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Application.Exit();
+                    Environment.Exit(1);
                 }
                 catch (Exception)
                 {
                     MessageBox.Show("config.txtファイルに異常があります。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Application.Exit();
+                    Environment.Exit(1);
                 }
             }
 
@@ -184,11 +183,11 @@ namespace RaidBattle
                     int i;
                     for (i = 1; i <= 6; i++)
                     {
-                        if (i < 5)
+                        if (i > 1 && i < 5)
                         {
                             // If two neighbouring thresholds are equal, that stage can never be
-                            // shown, so no image is needed for it. Slot 6 is the picture at zero
-                            // life, and it is always required.
+                            // shown, so no image is needed for it. Slot 1 sets the aspect ratio
+                            // and slot 6 is the picture at zero life, so both are always required.
                             if (trsHP[i] == trsHP[i + 1])
                             {
                                 bossPath[i] = "";
@@ -230,15 +229,14 @@ namespace RaidBattle
                 catch (Exception exp)
                 {
                     MessageBox.Show(exp.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Application.Exit();
+                    Environment.Exit(1);
                 }
 
                 // load file
                 try
                 {
                     // The boss image's own size sets the aspect ratio used by AdjustPictureBox.
-                    // bossPath[1] always has a file, because MaxHP is above 0 and the other
-                    // thresholds are not above it.
+                    // bossPath[1] always has a file, as the check above requires it.
                     FileStream fs = new FileStream(bossPath[1], System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     Image img = Image.FromStream(fs);
                     bossWidthDef = img.Width;
@@ -262,7 +260,7 @@ namespace RaidBattle
                 catch (Exception exp)
                 {
                     MessageBox.Show(exp.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Application.Exit();
+                    Environment.Exit(1);
                 }
             }
 
