@@ -56,7 +56,9 @@ namespace RaidBattle.Tests
             Start(Folder.Config);
             var answer = Task.Run(() => ProgramTests.AnswerOk("終了"));
             Press((char)27); // returns once the dialog is answered
+#pragma warning disable xUnit1031 // the form must stay on this thread, so the test cannot await
             answer.Wait();
+#pragma warning restore xUnit1031
             Assert.True(form.IsDisposed);
         }
 
