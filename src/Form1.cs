@@ -237,12 +237,13 @@ namespace RaidBattle
                 {
                     // The boss image's own size sets the aspect ratio used by AdjustPictureBox.
                     // bossPath[1] always has a file, as the check above requires it.
-                    FileStream fs = new FileStream(bossPath[1], System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                    Image img = Image.FromStream(fs);
-                    bossWidthDef = img.Width;
-                    img = Image.FromStream(fs);
-                    bossHeightDef = img.Height;
-                    fs.Close();
+                    using (FileStream fs = new FileStream(bossPath[1], System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                    using (Image img = Image.FromStream(fs))
+                    {
+                        bossWidthDef = img.Width;
+                        bossHeightDef = img.Height;
+                        fs.Close();
+                    }
 
                     //curHPによって、bossPath配列から読み込む素材ファイルを変える
                     if (curHP > trsHP[2]) { PBBoss.Load(bossPath[1]); }
@@ -372,13 +373,17 @@ namespace RaidBattle
                     int diffTop = PBMoveCard.Top - PBCard.Top;
                     int diffLeft = PBMoveCard.Left - PBCard.Left;
                     // The card slides back in 100 steps of 10 ms, about one second. Sleep blocks
-                    // the UI thread during this time, so keys are not handled until it ends.
+                    // the UI thread during this time, so keys and paint messages are not handled
+                    // until it ends. Each step therefore repaints at once the part of PBBoss that
+                    // the card leaves.
                     for (i = 1; i <= 100; i++)
                     {
+                        PBBoss.Invalidate(new Rectangle(PBMoveCard.Left - PBBoss.Left, PBMoveCard.Top - PBBoss.Top, PBMoveCard.Width, PBMoveCard.Height));
                         // The factor (100-i)/100 goes from 0.99 down to 0, so the card finishes
                         // exactly on PBCard.
                         PBMoveCard.Top = PBCard.Top + (int)System.Math.Round((100 - i) / 100.0 * diffTop);
                         PBMoveCard.Left = PBCard.Left + (int)System.Math.Round((100 - i) / 100.0 * diffLeft);
+                        PBBoss.Update();
                         Thread.Sleep(10);
                     }
                     PBCard.Load(cardPath[cardNo]);
