@@ -242,7 +242,6 @@ namespace RaidBattle
                     {
                         bossWidthDef = img.Width;
                         bossHeightDef = img.Height;
-                        fs.Close();
                     }
 
                     //curHPによって、bossPath配列から読み込む素材ファイルを変える
@@ -372,10 +371,10 @@ namespace RaidBattle
                     int i;
                     int diffTop = PBMoveCard.Top - PBCard.Top;
                     int diffLeft = PBMoveCard.Left - PBCard.Left;
-                    // The card slides back in 100 steps of 10 ms, about one second. Sleep blocks
-                    // the UI thread during this time, so keys and paint messages are not handled
-                    // until it ends. Each step therefore repaints at once the part of PBBoss that
-                    // the card leaves.
+                    // The card slides back in 100 steps of 10 ms and a repaint, a little over one
+                    // second. Sleep blocks the UI thread during this time, so keys and paint
+                    // messages are not handled until it ends. Each step therefore repaints at once
+                    // the part of PBBoss that the card leaves.
                     for (i = 1; i <= 100; i++)
                     {
                         PBBoss.Invalidate(new Rectangle(PBMoveCard.Left - PBBoss.Left, PBMoveCard.Top - PBBoss.Top, PBMoveCard.Width, PBMoveCard.Height));
