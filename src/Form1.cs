@@ -18,7 +18,7 @@ namespace RaidBattle
 
             string[] bossPath = new string[7];
             string[] cardPath = new string[10];
-            const string grpFolder = "image\\";
+            const string grpFolder = "image/";
             const string bossFile = "boss0";
             const string cardFile = "card0";
 
@@ -201,13 +201,13 @@ namespace RaidBattle
                         }
 
                         string ext = "";
-                        if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".png")) { ext = ".png"; }
-                        else if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".jpg")) { ext = ".jpg"; }
-                        else if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".jpeg")) { ext = ".jpeg"; }
-                        else if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".gif")) { ext = ".gif"; }
-                        else if (System.IO.File.Exists("image/boss0" + Conversions.ToString(i) + ".bmp")) { ext = ".bmp"; }
+                        if (System.IO.File.Exists(grpFolder + bossFile + Conversions.ToString(i) + ".png")) { ext = ".png"; }
+                        else if (System.IO.File.Exists(grpFolder + bossFile + Conversions.ToString(i) + ".jpg")) { ext = ".jpg"; }
+                        else if (System.IO.File.Exists(grpFolder + bossFile + Conversions.ToString(i) + ".jpeg")) { ext = ".jpeg"; }
+                        else if (System.IO.File.Exists(grpFolder + bossFile + Conversions.ToString(i) + ".gif")) { ext = ".gif"; }
+                        else if (System.IO.File.Exists(grpFolder + bossFile + Conversions.ToString(i) + ".bmp")) { ext = ".bmp"; }
                         else throw new ApplicationException(bossFile + Conversions.ToString(i) + "の画像ファイルが見つかりません。");
-                        bossPath[i] = "image/boss0" + Conversions.ToString(i) + ext;
+                        bossPath[i] = grpFolder + bossFile + Conversions.ToString(i) + ext;
                     }
                     for (i = 1; i <= 9; i++)
                     {
@@ -216,13 +216,13 @@ namespace RaidBattle
                         else
                         {
                             string ext = "";
-                            if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".png")) { ext = ".png"; }
-                            else if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".jpg")) { ext = ".jpg"; }
-                            else if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".jpeg")) { ext = ".jpeg"; }
-                            else if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".gif")) { ext = ".gif"; }
-                            else if (System.IO.File.Exists("image/card0" + Conversions.ToString(i) + ".bmp")) { ext = ".bmp"; }
+                            if (System.IO.File.Exists(grpFolder + cardFile + Conversions.ToString(i) + ".png")) { ext = ".png"; }
+                            else if (System.IO.File.Exists(grpFolder + cardFile + Conversions.ToString(i) + ".jpg")) { ext = ".jpg"; }
+                            else if (System.IO.File.Exists(grpFolder + cardFile + Conversions.ToString(i) + ".jpeg")) { ext = ".jpeg"; }
+                            else if (System.IO.File.Exists(grpFolder + cardFile + Conversions.ToString(i) + ".gif")) { ext = ".gif"; }
+                            else if (System.IO.File.Exists(grpFolder + cardFile + Conversions.ToString(i) + ".bmp")) { ext = ".bmp"; }
                             else throw new ApplicationException(cardFile + Conversions.ToString(i) + "の画像ファイルが見つかりません。");
-                            cardPath[i] = "image/card0" + Conversions.ToString(i) + ext;
+                            cardPath[i] = grpFolder + cardFile + Conversions.ToString(i) + ext;
                         }
                     }
                 }
