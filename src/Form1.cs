@@ -70,7 +70,7 @@ namespace RaidBattle
                 else if (e.KeyChar == ' ')
                 {
                     e.Handled = true;
-                    LifeDamage();
+                    CardDraw();
                 }
                 //Uキー（ライフを1増やす）
                 else if (e.KeyChar == 'u' | e.KeyChar == 'U')
@@ -150,7 +150,7 @@ namespace RaidBattle
                         do
                         {
                             // The checked cast to int rejects a sum above int.MaxValue, which
-                            // LifeDamage passes to Random.Next as an int.
+                            // CardDraw passes to Random.Next as an int.
                             cardRateSum = checked((uint)(int)(cardRateSum + cardRate[i]));
                             i = i + 1;
                         } while (i <= 9);
@@ -328,7 +328,7 @@ namespace RaidBattle
                 LabelHP2.Font = new Font(LabelHP2.Font.FontFamily, (float)System.Math.Round(LabelHP2.Height * 0.7), LabelHP2.Font.Style);
             }
 
-            private void LifeDamage()
+            private void CardDraw()
             {
                 // A new card can be drawn only while no card is on show and the boss still has
                 // life.
